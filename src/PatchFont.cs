@@ -11,6 +11,7 @@ namespace ALRIMEX {
     public class PatchFont
     {
         private static readonly Dictionary<string, Font> CachedFonts = new Dictionary<string, Font>();
+        private static Font PatchedFont;
         
         public static Font CreateDefaultFont()
         {
@@ -41,6 +42,15 @@ namespace ALRIMEX {
 
             return customFont;
 
+        }
+
+        private static void Prefix(Text t)
+        {
+            if (PatchedFont == null)
+            {
+                PatchedFont = StartPatchFont();
+            }
+            t.font = PatchedFont;
         }
     }
 }
