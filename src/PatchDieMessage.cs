@@ -44,24 +44,24 @@ namespace ALRIMEX {
                 return true;
             }
 
-            List<string> array = new List<string>();
-            array.Add("eff03e");
-            array.Add("eff047");
-            array.Add("eff040");
-            array.Add("eff041");
-            array.Add("eff042");
-            array.Add("eff043");
-            array.Add("eff044");
-            array.Add("eff045");
-            array.Add("eff046");
-            array.Add("eff047");
-            array.Add("eff048");
-            array.Add("eff049");
-            array.Add("eff046");
-            array.Add("eff047");
-            array.Add("eff048");
-            array.Add("eff049");
-            foreach (string path in array)
+            List<string> bundleNames = new List<string>();
+            bundleNames.Add("eff03e");
+            bundleNames.Add("eff047");
+            bundleNames.Add("eff040");
+            bundleNames.Add("eff041");
+            bundleNames.Add("eff042");
+            bundleNames.Add("eff043");
+            bundleNames.Add("eff044");
+            bundleNames.Add("eff045");
+            bundleNames.Add("eff046");
+            bundleNames.Add("eff047");
+            bundleNames.Add("eff048");
+            bundleNames.Add("eff049");
+            bundleNames.Add("eff046");
+            bundleNames.Add("eff047");
+            bundleNames.Add("eff048");
+            bundleNames.Add("eff049");
+            foreach (string path in bundleNames)
             {
                 Traverse
                     .Create(__instance) // __instance holds the private method _AddAssetBundle.
@@ -80,150 +80,150 @@ namespace ALRIMEX {
         private static bool Prefix(
             List<DyingMessageUtil.tagLINE_LIST> ___line_list_,
             ref bool __result) {
-            int num = 1;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
-            int num6 = 0;
-            int num7 = 0;
-            int num8 = 0;
+            int correct = 1;
+            int requiredLines = 0;
+            int line4To5 = 0;
+            int line4To6 = 0;
+            int line5To6 = 0;
+            int line13To14 = 0;
+            int line13To15 = 0;
+            int line14To15 = 0;
 
             for (int i = 0; i < ___line_list_.Count; i++) {
                 switch (___line_list_[i].pt1) {
                 case 0:
                     if (___line_list_[i].pt2 == 1) {
-                        num2++;
+                        requiredLines++;
                     } else {
-                        num = 0;
+                        correct = 0;
                     }
 
                     break;
                 case 1:
-                    num = 0;
+                    correct = 0;
                     break;
                 case 2:
                     if (___line_list_[i].pt2 == 3) {
-                        num2++;
+                        requiredLines++;
                     } else {
-                        num = 0;
+                        correct = 0;
                     }
 
                     break;
                 case 3:
-                    num = 0;
+                    correct = 0;
                     break;
                 case 4:
                     switch (___line_list_[i].pt2) {
                     case 5:
-                        num3++;
+                        line4To5++;
                         break;
                     case 6:
-                        num4++;
+                        line4To6++;
                         break;
                     case 7:
-                        num2++;
+                        requiredLines++;
                         break;
                     default:
-                        num = 0;
+                        correct = 0;
                         break;
                     }
 
                     break;
                 case 5:
                     if (___line_list_[i].pt2 == 6) {
-                        num5++;
+                        line5To6++;
                     } else {
-                        num = 0;
+                        correct = 0;
                     }
 
                     break;
                 case 6:
-                    num = 0;
+                    correct = 0;
                     break;
                 case 7:
-                    num = 0;
+                    correct = 0;
                     break;
                 case 8:
                     switch (___line_list_[i].pt2) {
                     case 9:
                     case 11:
-                        num2++;
+                        requiredLines++;
                         break;
                     default:
-                        num = 0;
+                        correct = 0;
                         break;
                     }
 
                     break;
                 case 9:
-                    num = 0;
+                    correct = 0;
                     break;
                 case 10:
                     if (___line_list_[i].pt2 == 11) {
-                        num2++;
+                        requiredLines++;
                     } else {
-                        num = 0;
+                        correct = 0;
                     }
 
                     break;
                 case 11:
-                    num = 0;
+                    correct = 0;
                     break;
                 case 12:
                     if (___line_list_[i].pt2 == 14) {
-                        num2++;
+                        requiredLines++;
                     } else {
-                        num = 0;
+                        correct = 0;
                     }
 
                     break;
                 case 13:
                     switch (___line_list_[i].pt2) {
                     case 15:
-                        num7++;
+                        line13To15++;
                         break;
                     case 14:
-                        num6++;
+                        line13To14++;
                         break;
                     default:
-                        num = 0;
+                        correct = 0;
                         break;
                     }
 
                     break;
                 case 14:
                     if (___line_list_[i].pt2 == 15) {
-                        num8++;
+                        line14To15++;
                     } else {
-                        num = 0;
+                        correct = 0;
                     }
 
                     break;
                 }
 
-                if (num == 0) break;
+                if (correct == 0) break;
             }
 
-            if (num != 0) {
-                if (num2 != 7) {
-                    num = 0;
+            if (correct != 0) {
+                if (requiredLines != 7) {
+                    correct = 0;
                 } else {
-                    if (num4 == 0) {
-                        if (num3 == 0 || num5 == 0) {
-                            num = 0;
+                    if (line4To6 == 0) {
+                        if (line4To5 == 0 || line5To6 == 0) {
+                            correct = 0;
                         }
                     }
 
-                    if (num7 == 0) {
-                        if (num6 == 0 || num8 == 0) {
-                            num = 0;
+                    if (line13To15 == 0) {
+                        if (line13To14 == 0 || line14To15 == 0) {
+                            correct = 0;
                         }
                     }
                 }
             }
 
-            __result = ((num == 1) ? true : false);
+            __result = correct == 1;
             return false;
         }
     }
