@@ -89,13 +89,13 @@ namespace ALRIMEX {
             AssetBundleSprite ___sprite_flash_
         )
         {
-            Vector3 zero = Vector3.zero;
+            Vector3 position = Vector3.zero;
             for (int i = 0; i < arrayPostionInfo.Length; i++)
             {
                 ___sprite_list_[i].sprite_renderer_.sprite = ___sprite_data_[i + idxPos];
-                zero.x = arrayPostionInfo[i].x;
-                zero.y = arrayPostionInfo[i].y;
-                ___sprite_list_[i].transform.localPosition = zero;
+                position.x = arrayPostionInfo[i].x;
+                position.y = arrayPostionInfo[i].y;
+                ___sprite_list_[i].transform.localPosition = position;
                 ___sprite_list_[i].active = true;
             }
 
@@ -141,10 +141,10 @@ namespace ALRIMEX {
                 case LanguagePatch.FRANCE:
                 {
                     
-                    Vector2[] array1;
+                    Vector2[] positions;
                     if (in_type == 0)
                     {
-                         array1 = new Vector2[11]
+                         positions = new Vector2[11]
                         {
                             new Vector2(-680f, 200f),
                             new Vector2(-430f, 200f),
@@ -161,7 +161,7 @@ namespace ALRIMEX {
                     }
                     else
                     {
-                        array1 = new Vector2[8]
+                        positions = new Vector2[8]
                         {
                             new Vector2(-740f, 30f),
                             new Vector2(-490f, 30f),
@@ -174,16 +174,16 @@ namespace ALRIMEX {
                         };
                     }
 
-                    int @in = ((in_type != 0) ? (NotGuiltyCount + GuiltyCount) : 0);
-                    StartSetPosition(array1, @in, ___sprite_list_, ___sprite_data_, ___sprite_flash_);
+                    int firstSprite = ((in_type != 0) ? (NotGuiltyCount + GuiltyCount) : 0);
+                    StartSetPosition(positions, firstSprite, ___sprite_list_, ___sprite_data_, ___sprite_flash_);
                     return false;
                 }
                 case LanguagePatch.GERMAN:
                 {
-                    Vector2[] array0;
+                    Vector2[] positions;
                     if (in_type == 0)
                     {
-                         array0 = new Vector2[13]
+                         positions = new Vector2[13]
                         {
                             new Vector2(-700f, 200f),
                             new Vector2(-470f, 200f),
@@ -202,7 +202,7 @@ namespace ALRIMEX {
                     }
                     else
                     {
-                        array0 = new Vector2[8]
+                        positions = new Vector2[8]
                         {
                             new Vector2(-770f, 30f),
                             new Vector2(-530f, 30f),
@@ -215,25 +215,25 @@ namespace ALRIMEX {
                         };
                     }
 
-                    int @in = ((in_type != 0) ? (NotGuiltyCount + GuiltyCount) : 0);
-                    StartSetPosition(array0, @in, ___sprite_list_, ___sprite_data_, ___sprite_flash_);
+                    int firstSprite = ((in_type != 0) ? (NotGuiltyCount + GuiltyCount) : 0);
+                    StartSetPosition(positions, firstSprite, ___sprite_list_, ___sprite_data_, ___sprite_flash_);
                     return false;
                 }
                 default:
                 {
                     
-                    Vector2[] array;
+                    Vector2[] positions;
                     if (in_type == 0)
                     {
-                        array = Config.ArrNotGuiltyPosition;
+                        positions = Config.ArrNotGuiltyPosition;
                     }
                     else
                     {
-                        array = Config.ArrGuiltyPosition;
+                        positions = Config.ArrGuiltyPosition;
                     }
 
-                    int @in = ((in_type != 0) ? (NotGuiltyCount + GuiltyCount) : 0);
-                    StartSetPosition(array, @in, ___sprite_list_, ___sprite_data_, ___sprite_flash_);
+                    int firstSprite = ((in_type != 0) ? (NotGuiltyCount + GuiltyCount) : 0);
+                    StartSetPosition(positions, firstSprite, ___sprite_list_, ___sprite_data_, ___sprite_flash_);
                     return false;
                 }
             }
