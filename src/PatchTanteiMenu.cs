@@ -25,10 +25,9 @@ namespace ALRIMEX {
         {
             if (GSStatic.global_work_.language == Language.USA)
             {
-                int value = 37;
                 for (int i = 0; i < ___select_list_.Count; i++)
                 {
-                    ___select_list_[i].text_.fontSize = value;
+                    ___select_list_[i].text_.fontSize = 37;
                 }
             }
         }
