@@ -268,7 +268,7 @@ namespace ALRIMEX {
 
     [HarmonyPatch(typeof(DyingMessageUtil))]
     [HarmonyPatch("CreatePoint")]
-    public class DyingMessageUtil_CreatePoint
+    public class PatchDyingMessageUtil_CreatePoint
     {
         public static void Prefix(DyingMessageUtil __instance, ref DyingMessageMiniGame ___dyingmessage)
         {

@@ -124,7 +124,7 @@ namespace ALRIMEX
     /// cannot overwrite it.
     /// </summary>
     [HarmonyPatch(typeof(SelectTable), "InitializeInfotable_GS2")]
-    public class PatchTable02
+    public class PatchSelectTableGs2
     {
         /// <summary>
         /// Unlike PatchSelectTable, this patch does not check the language; it replaces the field
